@@ -53,6 +53,8 @@ public class ButtonActions : MonoBehaviour{
 	public void LvlSelPrev(){
 		GameObject _levels=GameObject.Find("Levels");
 		Debug.Log("xval="+_levels.transform.localPosition.x);
+		if(_levels.transform.localPosition.x==-400f)
+				iTween.MoveBy (_levels, iTween.Hash ("x", 400, "time", 0.5f,"easetype",iTween.EaseType.linear));
 	}
 	
 	public void Level1(){
@@ -99,6 +101,8 @@ public class ButtonActions : MonoBehaviour{
 	}
 	
 	public void Restore(){
+		string[] skus = { "com.robot.shark.transform.noads", "com.robot.shark.transform.unlocklevels" };
+		Prime31.GoogleIAB.queryInventory( skus );
 		Debug.Log("Restore here");
 	}
 	

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 public class JobTests {
-	readonly StringWriter log = new StringWriter();
+	readonly StringWriter log = new();
 
 	public JobTests() {
 		File.Delete(PlayerPrefs.path);
@@ -64,7 +64,10 @@ public class JobTests {
 	[Fact]
 	public void LevelPagesSlideOnlyFromTheirEnds() {
 		Press("BeachTheme", "LvlSelNext", "LvlSelNext");
-		Assert.Equal(-400f, GameObject.Find("Levels").transform.localPosition.x);
+		Transform levels = GameObject.Find("Levels").transform;
+		Assert.Equal(-400f, levels.localPosition.x);
+		Press("LvlSelPrev", "LvlSelPrev");
+		Assert.Equal(0f, levels.localPosition.x);
 	}
 
 	[Fact]
@@ -75,6 +78,15 @@ public class JobTests {
 		GoogleIAB.takesPayment = true;
 		Press("NoAds", "UnlockAllLevels");
 		Assert.Equal(1, PlayerPrefs.GetInt("NoAdsBuy"));
+		Assert.Equal(5, PlayerPrefs.GetInt("TotalLevelsUnlocked"));
+	}
+
+	[Fact]
+	public void RestoreWritesBackWhatWasBought() {
+		GoogleIAB.takesPayment = true;
+		Press("UnlockAllLevels");
+		File.Delete(PlayerPrefs.path);
+		Press("Restore");
 		Assert.Equal(5, PlayerPrefs.GetInt("TotalLevelsUnlocked"));
 	}
 
